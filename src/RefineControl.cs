@@ -49,6 +49,13 @@ public class RefineControl : MonoBehaviour
                 IsBeach=true;
             else
                 IsBeach=false;
+            // Offline catch-up for the time since the last session (saved at quit).
+            string LastSession = PlayerPrefs.GetString("LastSessionTime");
+            CalculateResLastConnection(LastSession == "" ? 0 : (int)(System.DateTime.Now - System.Convert.ToDateTime(LastSession)).TotalMilliseconds);
+    }
+    void OnApplicationQuit()
+    {
+        PlayerPrefs.SetString("LastSessionTime", System.Convert.ToString(System.DateTime.Now));
     }
     /// <summary>
     /// Must be called before Update does any refining, since IsCalculatedInStart gates it;

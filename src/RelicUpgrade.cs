@@ -31,8 +31,8 @@ public class RelicUpgrade : MonoBehaviour
         int EssenceCount = 0;
 
 
-        // Level is read from slot 220's Description2 as an integer; non-numeric text throws.
-        if ( AllSlots.AllSlotsItems[RelicUpgradeSlotIndex].Type!="Empty" && System.Convert.ToInt32(AllSlots.AllSlotsItems[220].Description2)<3)
+        // Level is read from the relic slot's Description2 as an integer; non-numeric text throws.
+        if ( AllSlots.AllSlotsItems[RelicUpgradeSlotIndex].Type!="Empty" && System.Convert.ToInt32(AllSlots.AllSlotsItems[RelicUpgradeSlotIndex].Description2)<3)
         {
 
         for (int i=0;i<12;i++)
@@ -85,7 +85,7 @@ public class RelicUpgrade : MonoBehaviour
         if (Success)
         {
             if ( AllSlots.AllSlotsItems[RelicUpgradeSlotIndex].Type=="Relic")
-            AllSlots.AllSlotsItems[RelicUpgradeSlotIndex].Description2 +=1;
+            AllSlots.AllSlotsItems[RelicUpgradeSlotIndex].Description2 = (System.Convert.ToInt32(AllSlots.AllSlotsItems[RelicUpgradeSlotIndex].Description2) + 1).ToString();
         }
         }
         

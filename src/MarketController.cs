@@ -1,0 +1,7 @@
+public class MarketController : SlotsWrapper
+{
+    public void Refresh()
+    {
+        FormList();
+    }
+}
