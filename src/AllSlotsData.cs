@@ -22,8 +22,9 @@ public class AllSlotsData : MonoBehaviour
     /// </summary>
     public void CleanupEmptySlots()
     {
-        foreach (SlotItem Item in AllSlotsItems)
+        for (int i = 0; i < AllSlotsItems.Length; i++)
         {
+            SlotItem Item = AllSlotsItems[i];
             if (Item.Type == "Empty" || Item.Quantity <= 0)
             {
                 Item.Type = "Empty";
@@ -43,8 +44,9 @@ public class AllSlotsData : MonoBehaviour
     /// </summary>
     public void StaticFieldsCleanup()
     {
-        foreach (SlotItem Item in AllSlotsItems)
+        for (int i = 0; i < AllSlotsItems.Length; i++)
         {
+            SlotItem Item = AllSlotsItems[i];
             if (Item.Type == "Empty")
                 continue;
             Item.IsFuel = Item.Description1 == "Wood";
@@ -58,7 +60,7 @@ public class AllSlotsData : MonoBehaviour
 
     public void Refresh()
     {
-        foreach (SlotsWrapper Wrapper in Wrappers)
-            Wrapper.FormList();
+        for (int i = 0; i < Wrappers.Length; i++)
+            Wrappers[i].FormList();
     }
 }

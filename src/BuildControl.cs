@@ -9,10 +9,10 @@ public class BuildControl : MonoBehaviour
     /// </summary>
     public void OkayBuild(string _Name)
     {
-        foreach (Transform Building in BuildData.BuildingsTransforms)
+        for (int i = 0; i < BuildData.BuildingsTransforms.Length; i++)
         {
-            if (Building.gameObject.name == _Name)
-                Building.gameObject.SetActive(true);
+            if (BuildData.BuildingsTransforms[i].gameObject.name == _Name)
+                BuildData.BuildingsTransforms[i].gameObject.SetActive(true);
         }
     }
 }

@@ -7,6 +7,13 @@ public class BuildSensor : MonoBehaviour
 {
     int Inside;
 
+    // A collider inside the trigger sends no exit when the preview is hidden, and enters again
+    // when it is shown, so the count starts over.
+    void OnEnable()
+    {
+        Inside = 0;
+    }
+
     void OnTriggerEnter(Collider _Other)
     {
         Inside++;

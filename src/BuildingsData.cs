@@ -38,7 +38,10 @@ public class BuildingsData : MonoBehaviour
             PlayerPrefs.SetFloat("Building" + i + "Y", BuildingsPositions[i].y);
             PlayerPrefs.SetFloat("Building" + i + "Z", BuildingsPositions[i].z);
             PlayerPrefs.SetFloat("Building" + i + "Yaw", BuildingsRotations[i]);
-            PlayerPrefs.SetInt("Building" + i + "Built", BuildingsTransforms[i].gameObject.activeSelf ? 1 : 0);
+            if (BuildingsTransforms[i].gameObject.activeSelf)
+                PlayerPrefs.SetInt("Building" + i + "Built", 1);
+            else
+                PlayerPrefs.SetInt("Building" + i + "Built", 0);
         }
     }
 }

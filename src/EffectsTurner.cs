@@ -6,13 +6,13 @@ public class EffectsTurner : MonoBehaviour
 
     public void TurnOn()
     {
-        foreach (GameObject Effect in Effects)
-            Effect.SetActive(true);
+        for (int i = 0; i < Effects.Length; i++)
+            Effects[i].SetActive(true);
     }
 
     public void TurnOff()
     {
-        foreach (GameObject Effect in Effects)
-            Effect.SetActive(false);
+        for (int i = 0; i < Effects.Length; i++)
+            Effects[i].SetActive(false);
     }
 }

@@ -40,10 +40,6 @@ public class GamplayField : MonoBehaviour
         Logic.Tier = Base.Tier;
         Logic.ChessID = Base.Index;
         Logic.FieldDat = FieldDat;
-        if (Logic.GameField == null)
-        {
-            Logic.GameField = this;
-        }
 
         ArrayOfFigures[_X, _Y] = _Chess;
         RoundChess[_X, _Y] = Base.Index;

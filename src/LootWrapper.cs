@@ -1,14 +1,14 @@
 /// <summary>
-/// Shows the Index-th block of Icons.Length slots after FirstSlot; FormList() shows the last
+/// Shows the _Index-th block of Icons.Length slots after FirstSlot; FormList() shows the last
 /// block asked for.
 /// </summary>
 public class LootWrapper : SlotsWrapper
 {
     int Shown;
 
-    public void FormList(int Index)
+    public void FormList(int _Index)
     {
-        Shown = Index;
+        Shown = _Index;
         FormList();
     }
 

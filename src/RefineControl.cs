@@ -51,7 +51,10 @@ public class RefineControl : MonoBehaviour
                 IsBeach=false;
             // Offline catch-up for the time since the last session (saved at quit).
             string LastSession = PlayerPrefs.GetString("LastSessionTime");
-            CalculateResLastConnection(LastSession == "" ? 0 : (int)(System.DateTime.Now - System.Convert.ToDateTime(LastSession)).TotalMilliseconds);
+            if (LastSession == "")
+                CalculateResLastConnection(0);
+            else
+                CalculateResLastConnection((int)(System.DateTime.Now - System.Convert.ToDateTime(LastSession)).TotalMilliseconds);
     }
     void OnApplicationQuit()
     {

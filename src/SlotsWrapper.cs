@@ -22,7 +22,10 @@ public class SlotsWrapper : MonoBehaviour
         {
             SlotItem Item = AllSlots.AllSlotsItems[_First + i];
             Icons[i].sprite = Item.ItemSprite;
-            Counts[i].text = Item.Type == "Empty" ? "" : Item.Quantity.ToString();
+            if (Item.Type == "Empty")
+                Counts[i].text = "";
+            else
+                Counts[i].text = Item.Quantity.ToString();
         }
     }
 }

@@ -224,7 +224,7 @@ public class CampTests : EngineTest
             data.BuildingsTransforms[i].gameObject.SetActive(false);
             swapper.Objects[i] = new GameObject("preview", typeof(BuildSensor));
             swapper.Objects[i].transform.parent = swapper.transform;
-            new GameObject("mesh", typeof(MeshRenderer)).transform.parent = swapper.Objects[i].transform;
+            new GameObject("mesh", typeof(Renderer)).transform.parent = swapper.Objects[i].transform;
         }
         var place = CampKit.Make<PlaceControl>("Widget");
         place.PreviewBuilding = swapper.transform;
@@ -259,6 +259,14 @@ public class CampTests : EngineTest
         Assert.False(place.Swapper.Objects[1].activeSelf);
         Assert.True(place.BuildData.GetComponent<InteractionControl>().AllowInteraction);
         Assert.True(place.AudioUiCtrl.Source.isPlaying);
+
+        // At the next start BuildingsData puts the saved Hut back; the Well, never built, stays hidden.
+        PlaceControl next = Placing(out GameObject nextHut);
+        EngineHost.Frame(0.1f);
+        Assert.True(nextHut.activeSelf);
+        Assert.Equal(new Vector3(5, 0, 3), nextHut.transform.position);
+        Assert.Equal(90, nextHut.transform.eulerAngles.y, 3);
+        Assert.False(next.BuildData.BuildingsTransforms[0].gameObject.activeSelf);
     }
 
     [Fact]
@@ -281,6 +289,15 @@ public class CampTests : EngineTest
         place.Swapper.Objects[1].SendMessage("OnTriggerExit", rock);
         EngineHost.Frame(0.1f);
         Assert.Same(place.Swapper.Greens[1], Tint(place));
+
+        // Closed with the rock inside no exit comes; reopened at a free spot, the building goes up.
+        place.Swapper.Objects[1].SendMessage("OnTriggerEnter", rock);
+        place.Close();
+        place.OpenBuildVidget("Hut", 1);
+        EngineHost.Frame(0.1f);
+        Assert.Same(place.Swapper.Greens[1], Tint(place));
+        place.PlaceBuilding();
+        Assert.True(hut.activeSelf);
     }
 
     // A screen wired to every part it can open, each part's slots holding an item.

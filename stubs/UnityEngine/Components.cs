@@ -22,7 +22,6 @@ namespace UnityEngine
         public Material material { get; set; }
     }
 
-    public class MeshRenderer : Renderer { }
 
     public class SpriteRenderer : Renderer
     {
@@ -66,14 +65,12 @@ namespace UnityEngine
     {
         public bool isPlaying { get; private set; }
         public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
     }
 
     public class AudioSource : Behaviour
     {
         public float volume = 1f;
         public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
         public void PlayOneShot(AudioClip oneShot) => isPlaying = true;
         public void Stop() => isPlaying = false;
     }

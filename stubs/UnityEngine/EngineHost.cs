@@ -65,6 +65,7 @@ namespace UnityEngine
             Input.mousePosition = Vector3.zero;
             Time.deltaTime = 0;
             SceneManager.SetActive(0, "");
+            SceneManager.names.Clear();
             Advertisement.Reset();
         }
 
@@ -190,14 +191,9 @@ namespace UnityEngine
                     else if (value is Array array)
                     {
                         var copy = (Array)array.Clone();
-                        var index = new int[copy.Rank];
                         for (int n = 0; n < copy.Length; n++)
-                        {
-                            for (int d = copy.Rank - 1, rest = n; d >= 0; rest /= copy.GetLength(d), d--)
-                                index[d] = rest % copy.GetLength(d);
-                            if (copy.GetValue(index) is Object e && map.TryGetValue(e, out Object m))
-                                copy.SetValue(m, index);
-                        }
+                            if (copy.GetValue(n) is Object e && map.TryGetValue(e, out Object m))
+                                copy.SetValue(m, n);
                         f.SetValue(c, copy);
                     }
                 }

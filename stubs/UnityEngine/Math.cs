@@ -21,7 +21,6 @@ namespace UnityEngine
         public static float Distance(Vector2 a, Vector2 b) => (a - b).magnitude;
         public static Vector2 Lerp(Vector2 a, Vector2 b, float t) => a + (b - a) * Mathf.Clamp01(t);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-        public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
         public override string ToString() => $"({x:0.00}, {y:0.00})";
     }
 
@@ -69,7 +68,6 @@ namespace UnityEngine
         public float r, g, b, a;
         public Color(float r, float g, float b, float a = 1f) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public static Color red => new Color(1, 0, 0);
-        public override string ToString() => $"RGBA({r:0.000}, {g:0.000}, {b:0.000}, {a:0.000})";
     }
 
     public static class Mathf
@@ -86,9 +84,9 @@ namespace UnityEngine
     {
         static System.Random generator = new System.Random();
         public static void InitState(int seed) => generator = new System.Random(seed);
-        /// <summary>Both ends included.</summary>
+        /// <summary>Min included, max excluded.</summary>
         public static float Range(float min, float max) => min + (float)generator.NextDouble() * (max - min);
         /// <summary>Max excluded.</summary>
-        public static int Range(int min, int max) => max <= min ? min : generator.Next(min, max);
+        public static int Range(int min, int max) => generator.Next(min, max);
     }
 }

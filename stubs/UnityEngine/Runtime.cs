@@ -17,9 +17,9 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         internal static readonly Dictionary<string, object> values = new Dictionary<string, object>();
-        public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
+        public static int GetInt(string key) => values.TryGetValue(key, out object v) && v is int i ? i : 0;
         public static float GetFloat(string key, float defaultValue = 0f) => values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-        public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
+        public static string GetString(string key) => values.TryGetValue(key, out object v) && v is string s ? s : "";
         public static void SetInt(string key, int value) => values[key] = value;
         public static void SetFloat(string key, float value) => values[key] = value;
         public static void SetString(string key, string value) => values[key] = value;
@@ -57,7 +57,7 @@ namespace UnityEngine.SceneManagement
     {
         static Scene active;
         static int? pending;
-        static readonly Dictionary<int, string> names = new Dictionary<int, string>();
+        internal static readonly Dictionary<int, string> names = new Dictionary<int, string>();
 
         public static Scene GetActiveScene() => active;
         public static void LoadScene(int sceneBuildIndex) => pending = sceneBuildIndex;
