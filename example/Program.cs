@@ -346,7 +346,7 @@ static class Program
             button.DownState();
             button.UpState();
             EngineHost.Frame(0.1f);
-            Say($"Ad {press} watched: SweetsLeft {PlayerPrefs.GetInt("SweetsLeft")}, AdCharges {PlayerPrefs.GetInt("AdCharges")}, charges {button.Charges}, button at {button.transform.position}");
+            Say($"Ad {press} watched: SweetsLeft {PlayerPrefs.GetInt("SweetsLeft")}, AdCharges {PlayerPrefs.GetInt("AdCharges")}, charges {button.Charges}, button at {button.transform.position}, tomorrow notice at {button.MoreSweetsTomorrow.anchoredPosition}");
         }
     }
 }

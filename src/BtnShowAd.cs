@@ -114,7 +114,8 @@ StartScale = transform.localScale.x;
                 PlayerPrefs.SetInt("AdCharges", Charges);
                 if (Charges >= 5)
                 {
-                    transform.position = new Vector3(9999, 0, 0);
+                    GetComponent<RectTransform> ().anchoredPosition = new Vector2 (9999, 0);
+                    MoreSweetsTomorrow.anchoredPosition = new Vector2(-200, -164);
                 }
                     break;
             case ShowResult.Skipped:

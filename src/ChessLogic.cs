@@ -154,8 +154,9 @@ public class ChessLogic : MonoBehaviour
     {
         // Armor is turned into a whole-number percent every frame. For example, Armor 5 gives 0.26
         // / 1.14 ≈ 0.228, which becomes 22. Armor 10 gives 0.52 / 1.38 ≈ 0.377, which becomes 37.
-        // Armor 0 gives 0.
-        PhysResist = Mathf.FloorToInt((((0.052f * Armor) / (0.9f + (0.048f * Armor)) )) * 100f);
+        // Armor 0 gives 0. The denominator takes the armor's size, so Armor -12 gives -0.624 / 1.476
+        // ≈ -0.423, which becomes -43.
+        PhysResist = Mathf.FloorToInt((((0.052f * Armor) / (0.9f + (0.048f * Mathf.Abs(Armor))) )) * 100f);
         if (FightPhaze)
         {
             // Regeneration ticks once per second and is capped at MaxHp. HpRegen of 0 leaves Hp

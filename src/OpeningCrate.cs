@@ -31,7 +31,7 @@ public class OpeningCrate : MonoBehaviour
     }
     void Update()
     {
-		if (Input.GetKeyUp (KeyCode.U))
+		if (Debug.isDebugBuild && Input.GetKeyUp (KeyCode.U))
 			HpHit (7);
         if (Target != null)
         {

@@ -121,16 +121,16 @@ public class RefineControl : MonoBehaviour
                 }
 
                 // Each yield tries all three slots, so one yield can smelt up to three batches of
-                // 2 ore.
-                if (AllSlots.AllSlotsItems[156+k].Quantity>=2 && AllSlots.AllSlotsItems[156+k].Description1=="Ore")
+                // 2 ore. Ore is only taken when the iron has a slot, or the batch uses the slot up.
+                if (AllSlots.AllSlotsItems[156+k].Quantity>=2 && AllSlots.AllSlotsItems[156+k].Description1=="Ore" && (AllSlots.AllSlotsItems[156+k].Quantity==2 || HasOutPutSlot(156, OutPutSpriteDescription)))
                 {
                     AllSlots.AllSlotsItems[156+k].Quantity-=2;
 
                     for (int c=0;c<3;c++)
                     {
                         // Output goes to the first empty slot or the first slot already holding
-                        // iron; if none matches, the ore is spent with nothing produced.
-                        if (AllSlots.AllSlotsItems[156+c].Type=="Empty" || AllSlots.AllSlotsItems[156+c].Description1==OutPutSpriteDescription)
+                        // iron; with neither, it takes the place of the ore just used up.
+                        if (AllSlots.AllSlotsItems[156+c].Type=="Empty" || AllSlots.AllSlotsItems[156+c].Description1==OutPutSpriteDescription || (c==k && !HasOutPutSlot(156, OutPutSpriteDescription)))
                         {
                             AllSlots.AllSlotsItems[156+c].Type="Resource";
                             AllSlots.AllSlotsItems[156+c].IsRefined=false;
@@ -214,12 +214,12 @@ public class RefineControl : MonoBehaviour
                     OutPutValue = "Soup";
                     OutPutSprite = GetComponent<SpritesAndTitles>().ItemSprites[19];
                 }
-                if (AllSlots.AllSlotsItems[151+m].Quantity>=1 && AllSlots.AllSlotsItems[151+m].Description1=="Fish")
+                if (AllSlots.AllSlotsItems[151+m].Quantity>=1 && AllSlots.AllSlotsItems[151+m].Description1=="Fish" && (AllSlots.AllSlotsItems[151+m].Quantity==1 || HasOutPutSlot(151, OutPutValue)))
                 {
                     AllSlots.AllSlotsItems[151+m].Quantity-=1;
                     for (int k=0;k<3;k++)
                     {
-                        if (AllSlots.AllSlotsItems[151+k].Type=="Empty" || AllSlots.AllSlotsItems[151+k].Description1==OutPutValue)
+                        if (AllSlots.AllSlotsItems[151+k].Type=="Empty" || AllSlots.AllSlotsItems[151+k].Description1==OutPutValue || (k==m && !HasOutPutSlot(151, OutPutValue)))
                         {
                             AllSlots.AllSlotsItems[151+k].Type="Resource";
                             AllSlots.AllSlotsItems[151+k].IsRefined=false;
@@ -268,12 +268,12 @@ public class RefineControl : MonoBehaviour
                     OutPutValue = "Soup";
                     OutPutSprite = GetComponent<SpritesAndTitles>().ItemSprites[19];
                 }
-                if (AllSlots.AllSlotsItems[151+m].Quantity>=2 && AllSlots.AllSlotsItems[151+m].Description1=="Mushroom")
+                if (AllSlots.AllSlotsItems[151+m].Quantity>=2 && AllSlots.AllSlotsItems[151+m].Description1=="Mushroom" && (AllSlots.AllSlotsItems[151+m].Quantity==2 || HasOutPutSlot(151, OutPutValue)))
                 {
                     AllSlots.AllSlotsItems[151+m].Quantity-=2;
                     for (int k=0;k<3;k++)
                     {
-                        if (AllSlots.AllSlotsItems[151+k].Type=="Empty" || AllSlots.AllSlotsItems[151+k].Description1==OutPutValue)
+                        if (AllSlots.AllSlotsItems[151+k].Type=="Empty" || AllSlots.AllSlotsItems[151+k].Description1==OutPutValue || (k==m && !HasOutPutSlot(151, OutPutValue)))
                         {
                             AllSlots.AllSlotsItems[151+k].Type="Resource";
                             AllSlots.AllSlotsItems[151+k].IsRefined=false;
@@ -322,13 +322,13 @@ public class RefineControl : MonoBehaviour
                     OutPutValue = "Jam";
                     OutPutSprite = GetComponent<SpritesAndTitles>().ItemSprites[20];
                 }
-                if (AllSlots.AllSlotsItems[151+m].Quantity>=2 && AllSlots.AllSlotsItems[151+m].Description1=="Berries")
+                if (AllSlots.AllSlotsItems[151+m].Quantity>=2 && AllSlots.AllSlotsItems[151+m].Description1=="Berries" && (AllSlots.AllSlotsItems[151+m].Quantity==2 || HasOutPutSlot(151, OutPutValue)))
                 {
                     Debug.Log("asd");
                     AllSlots.AllSlotsItems[151+m].Quantity-=2;
                     for (int k=0;k<3;k++)
                     {
-                        if (AllSlots.AllSlotsItems[151+k].Type=="Empty" || AllSlots.AllSlotsItems[151+k].Description1==OutPutValue)
+                        if (AllSlots.AllSlotsItems[151+k].Type=="Empty" || AllSlots.AllSlotsItems[151+k].Description1==OutPutValue || (k==m && !HasOutPutSlot(151, OutPutValue)))
                         {
                             AllSlots.AllSlotsItems[151+k].Type="Resource";
                             AllSlots.AllSlotsItems[151+k].IsRefined=false;
@@ -390,14 +390,15 @@ public class RefineControl : MonoBehaviour
     }
 
     /// <summary>
-    /// Pulls the first fuel only after a slot was flagged, then derives the working flags from the
-    /// fuel timers.
+    /// Pulls the first fuel only after a slot was flagged and the last piece burned out, then
+    /// derives the working flags from the fuel timers.
     /// </summary>
     public void CheckFuel()
     {
 
         if (FirstFuelFurnance)
         if (AllSlots.AllSlotsItems[155].IsFuel)
+        if (FurnanceFuelTimer<=0)
         if (MoreFurnanceFuel())
         {
         FirstFuelFurnance=false;
@@ -405,6 +406,7 @@ public class RefineControl : MonoBehaviour
 
         if (FirstFuelCampfire)
         if (AllSlots.AllSlotsItems[150].IsFuel)
+        if (CampfireFuelTimer<=0)
         if (MoreCampfireFuel())
         {
         FirstFuelCampfire=false;
@@ -529,7 +531,7 @@ public class RefineControl : MonoBehaviour
 
     /// <summary>
     /// Consumes one batch from the cooking slot, adds its product and returns false when the slot
-    /// can't make another batch.
+    /// can't make another batch, or, consuming nothing, when the product would have no slot.
     /// </summary>
     bool CookItem(int SlotIndex)
     {
@@ -544,6 +546,8 @@ public class RefineControl : MonoBehaviour
             OutPutSprite = GetComponent<SpritesAndTitles>().ItemSprites[19];
            
      
+            if (AllSlots.AllSlotsItems[151+SlotIndex].Quantity>2 && !HasOutPutSlot(151, OutPutSpriteDescription))
+            return false;
             AllSlots.AllSlotsItems[151+SlotIndex].Quantity-=2;
             
             if (AllSlots.AllSlotsItems[151+SlotIndex].Quantity<2)
@@ -563,6 +567,8 @@ public class RefineControl : MonoBehaviour
         {
             OutPutSpriteDescription = "Jam";
             OutPutSprite = GetComponent<SpritesAndTitles>().ItemSprites[20];
+            if (AllSlots.AllSlotsItems[151+SlotIndex].Quantity>2 && !HasOutPutSlot(151, OutPutSpriteDescription))
+            return false;
             AllSlots.AllSlotsItems[151+SlotIndex].Quantity-=2;
             
             if (AllSlots.AllSlotsItems[151+SlotIndex].Quantity<2)
@@ -581,6 +587,8 @@ public class RefineControl : MonoBehaviour
         {
             OutPutSpriteDescription = "Soup";
             OutPutSprite = GetComponent<SpritesAndTitles>().ItemSprites[19];
+            if (AllSlots.AllSlotsItems[151+SlotIndex].Quantity>1 && !HasOutPutSlot(151, OutPutSpriteDescription))
+            return false;
             AllSlots.AllSlotsItems[151+SlotIndex].Quantity-=1;
             if (AllSlots.AllSlotsItems[151+SlotIndex].Quantity<1)
             {
@@ -599,6 +607,7 @@ public class RefineControl : MonoBehaviour
                             AllSlots.AllSlotsItems[151+i].Type="Resource";
                             AllSlots.AllSlotsItems[151+i].Description1=OutPutSpriteDescription;
                             AllSlots.AllSlotsItems[151+i].Quantity++;
+                            AllSlots.AllSlotsItems[151+i].ItemSprite = OutPutSprite;
                             AllSlots.StaticFieldsCleanup();
                             break;
                         }
@@ -615,8 +624,8 @@ public class RefineControl : MonoBehaviour
 
 
     /// <summary>
-    /// Always removes 2 from the slot; the caller only reaches here once CheckSlots saw enough
-    /// input.
+    /// Removes 2 from the slot, the caller only reaching here once CheckSlots saw enough input; while
+    /// the iron would have no slot, it removes nothing and returns false.
     /// </summary>
     bool SmeltItem(int SlotIndex)
     {
@@ -629,6 +638,8 @@ public class RefineControl : MonoBehaviour
                         OutPutSpriteDescription = "Iron";
                         OutPutSprite = GetComponent<SpritesAndTitles>().ItemSprites[7];
                     }
+                    if (AllSlots.AllSlotsItems[156+SlotIndex].Quantity>2 && !HasOutPutSlot(156, OutPutSpriteDescription))
+                    return false;
                         AllSlots.AllSlotsItems[156+SlotIndex].Quantity-=2;
                       if (AllSlots.AllSlotsItems[156+SlotIndex].Quantity<2)
                     {
@@ -660,6 +671,16 @@ public class RefineControl : MonoBehaviour
 
                     AllSlots.Refresh();
                     return ContinueSmelt;
+    }
+    /// <summary>
+    /// True when one of the three slots from FirstSlot is empty or already holds OutPut.
+    /// </summary>
+    bool HasOutPutSlot(int FirstSlot, string OutPut)
+    {
+        for (int i=0;i<3;i++)
+        if (AllSlots.AllSlotsItems[FirstSlot+i].Type=="Empty" || AllSlots.AllSlotsItems[FirstSlot+i].Description1==OutPut)
+        return true;
+        return false;
     }
     /// <summary>
     /// Loads one wood and restarts the timer; on the last piece the slot is cleared and false is

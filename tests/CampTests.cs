@@ -121,6 +121,18 @@ public class CampTests : EngineTest
     }
 
     [Fact]
+    public void FullFurnaceAndCampfireKeepTheirInputUntilTheProductHasASlot()
+    {
+        EngineHost.SetScene(1, "Beach");
+        Refine(out AllSlotsData d, (155, "Wood", 2), (156, "Ore", 4), (157, "Ore", 4), (158, "Ore", 2), (150, "Wood", 2), (151, "Fish", 2), (152, "Mushroom", 3), (153, "Berries", 2));
+
+        // At 5 s only the slots that use up their input have a place for the product.
+        Frames(6);
+        Assert.Equal((("Ore", 2), ("Ore", 2), ("Iron", 3)), (At(d, 156), At(d, 157), At(d, 158)));
+        Assert.Equal((("Fish", 2), ("Mushroom", 3), ("Jam", 1)), (At(d, 151), At(d, 152), At(d, 153)));
+    }
+
+    [Fact]
     public void AwayFromTheBeachNothingRefines()
     {
         EngineHost.SetScene(2, "Cave");
@@ -162,6 +174,17 @@ public class CampTests : EngineTest
         EngineHost.Quit();
         double ago = (System.DateTime.Now - System.Convert.ToDateTime(PlayerPrefs.GetString("LastSessionTime"))).TotalSeconds;
         Assert.InRange(ago, 0, 5);
+    }
+
+    [Fact]
+    public void CatchUpWithFullSlotsPutsTheProductWhereTheInputRanOutAndOtherwiseKeepsTheInput()
+    {
+        PlayerPrefs.SetString("LastSessionTime", System.Convert.ToString(System.DateTime.Now.AddSeconds(-190)));
+        Refine(out AllSlotsData d, (155, "Wood", 5), (156, "Ore", 2), (157, "Ore", 3), (158, "Ore", 3), (150, "Wood", 5), (151, "Fish", 3), (152, "Mushroom", 1), (153, "Berries", 2));
+
+        EngineHost.Frame(0);
+        Assert.Equal((("Iron", 3), ("Ore", 1), ("Ore", 1)), (At(d, 156), At(d, 157), At(d, 158)));
+        Assert.Equal((("Fish", 3), ("Mushroom", 1), ("Jam", 1)), (At(d, 151), At(d, 152), At(d, 153)));
     }
 
     static RelicUpgrade Relic(AllSlotsData d, string level)

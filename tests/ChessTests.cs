@@ -286,6 +286,9 @@ public class ChessTests : EngineTest
         u.Evasion = 100;
         u.GetDamage(100);
         Assert.Equal(6, u.Hp);
+        u.Armor = -12;
+        EngineHost.Frame(0.02f);
+        Assert.Equal(-43f, u.PhysResist);
         Assert.Equal(new[] { "Block", "Miss" }, Texts().Select(t => t.text).OrderBy(s => s));
         Run(1);
         Assert.Empty(Texts());

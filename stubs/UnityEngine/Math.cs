@@ -72,6 +72,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public static int Abs(int value) => Math.Abs(value);
         public static int Clamp(int value, int min, int max) => value < min ? min : value > max ? max : value;
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
         public static float Clamp01(float value) => Clamp(value, 0f, 1f);

@@ -27,6 +27,8 @@ namespace UnityEngine
 
     public static class Debug
     {
+        /// <summary>The stand-in host runs the scripts as a release build.</summary>
+        public static bool isDebugBuild => false;
         public static void Log(object message) => Console.WriteLine(message);
         public static void LogError(object message) => Console.Error.WriteLine(message);
     }
