@@ -172,7 +172,7 @@ public class ChessLogic : MonoBehaviour
                 }
             }
             // Hp is cast to float so the bar fraction doesn't become integer 0.
-            MyHp.prograess = ((float)Hp / (float)MaxHp);
+            MyHp.prograess = ((float)Hp / MaxHp);
             MyHp.MaxHp = MaxHp;
             TimerToCheckTarget -= Time.deltaTime;
             // The target is chosen again every frame during the fight, so targets at range always
@@ -210,25 +210,23 @@ public class ChessLogic : MonoBehaviour
     /// </summary>
     public void ChooseTarget()
     {
-        bool exceptionBool = false;
+        bool targetFound = false;
 
         Vector2 selectedTarget = new Vector2(0, 0);
         for (int X = -1; X <= 1; X += 1)
         {
             for (int Y = -1; Y <= 1; Y += 1)
             {
-                int valiX = 0;
-                int valiY = 0;
                 // Clamping to 0..5 keeps the index in the grid. Near an edge the same cell can be
                 // checked more than once.
-                valiX = Mathf.Clamp((int)(Coordinates.x + X), 0, 5);
-                valiY = Mathf.Clamp((int)(Coordinates.y + Y), 0, 5);
+                int cellX = Mathf.Clamp((int)(Coordinates.x + X), 0, 5);
+                int cellY = Mathf.Clamp((int)(Coordinates.y + Y), 0, 5);
                 if (Enemy == false)
                 {
-                    if (GameField.RoundEnemy[valiX, valiY] == true)
+                    if (GameField.RoundEnemy[cellX, cellY] == true)
                     {
-                        selectedTarget = new Vector2(valiX, valiY);
-                        exceptionBool = true;
+                        selectedTarget = new Vector2(cellX, cellY);
+                        targetFound = true;
                         // This break leaves only the Y loop. Later X columns keep scanning, so the
                         // last column with a hit decides selectedTarget.
                         break;
@@ -236,10 +234,10 @@ public class ChessLogic : MonoBehaviour
                 }
                 else
                 {
-                    if (GameField.RoundFriends[valiX, valiY] == true)
+                    if (GameField.RoundFriends[cellX, cellY] == true)
                     {
-                        selectedTarget = new Vector2(valiX, valiY);
-                        exceptionBool = true;
+                        selectedTarget = new Vector2(cellX, cellY);
+                        targetFound = true;
                         break;
                     }
                 }
@@ -248,31 +246,29 @@ public class ChessLogic : MonoBehaviour
        
         if (Ranged == true)
         {
-            if (exceptionBool == false)
+            if (targetFound == false)
             {
                 for (int X = -2; X <= 2; X += 1)
                 {
                     for (int Y = -2; Y <= 2; Y += 1)
                     {
-                        int valiX = 0;
-                        int valiY = 0;
-                        valiX = Mathf.Clamp((int)(Coordinates.x + X), 0, 5);
-                        valiY = Mathf.Clamp((int)(Coordinates.y + Y), 0, 5);
+                        int cellX = Mathf.Clamp((int)(Coordinates.x + X), 0, 5);
+                        int cellY = Mathf.Clamp((int)(Coordinates.y + Y), 0, 5);
                         if (Enemy == false)
                         {
-                            if (GameField.RoundEnemy[valiX, valiY] == true)
+                            if (GameField.RoundEnemy[cellX, cellY] == true)
                             {
-                                selectedTarget = new Vector2(valiX, valiY);
-                                exceptionBool = true;
+                                selectedTarget = new Vector2(cellX, cellY);
+                                targetFound = true;
                                 break;
                             }
                         }
                         else
                         {
-                            if (GameField.RoundFriends[valiX, valiY] == true)
+                            if (GameField.RoundFriends[cellX, cellY] == true)
                             {
-                                selectedTarget = new Vector2(valiX, valiY);
-                                exceptionBool = true;
+                                selectedTarget = new Vector2(cellX, cellY);
+                                targetFound = true;
                                 break;
                             }
                         }
@@ -280,7 +276,7 @@ public class ChessLogic : MonoBehaviour
                 }
             }
         }
-        if (exceptionBool == false)
+        if (targetFound == false)
         {
             if (Class != "Assasin")
             {
@@ -309,12 +305,12 @@ public class ChessLogic : MonoBehaviour
     /// </summary>
     public void DeterminateDistancedTarget() 
     {
-        Vector2 valiTarget = new Vector2(666, 666);
+        Vector2 targetCell = new Vector2(666, 666);
         // This holds at most six entries, because the break below records only one piece per X
         // column.
         Vector2[] TargetList = new Vector2[10];
         int arraySize = 0;
-        Vector2 summary = new Vector2(0, 0);
+        Vector2 chosenTarget = new Vector2(0, 0);
         for (int i = 0; i < 10; i += 1)
         {
             TargetList[i] = new Vector2(666, 666);
@@ -352,30 +348,30 @@ public class ChessLogic : MonoBehaviour
         }
        
         
-        int distanceDeterminator = 0;
-        float disCounter = 666;
+        int chosenIndex = 0;
+        float bestDistance = 666;
         // Unused slots hold (666, 666), which is far away, so they are never chosen while any real
         // entry exists. With no opponents, slot 0 stays at 666 and the block below is skipped.
         for (int i = 0; i < 10; i += 1)
         {
-            if (Vector2.Distance(this.Coordinates, TargetList[i]) < disCounter)
+            if (Vector2.Distance(this.Coordinates, TargetList[i]) < bestDistance)
             {
-                disCounter = Vector2.Distance(this.Coordinates, TargetList[i]);
-                distanceDeterminator = i;
+                bestDistance = Vector2.Distance(this.Coordinates, TargetList[i]);
+                chosenIndex = i;
             }
         }
-        summary = TargetList[distanceDeterminator];
+        chosenTarget = TargetList[chosenIndex];
 
 
 
-        if (summary.x != 666)
+        if (chosenTarget.x != 666)
         {
-            // If the cell has no figure, valiTarget stays (666, 666). The clamped search around it
+            // If the cell has no figure, targetCell stays (666, 666). The clamped search around it
             // then lands on the (5, 5) corner area.
-            if(GameField.ArrayOfFigures[(int)summary.x, (int)summary.y] != null)
+            if(GameField.ArrayOfFigures[(int)chosenTarget.x, (int)chosenTarget.y] != null)
             {
-                valiTarget = new Vector2((int)summary.x, (int)summary.y);
-                TargetDistanced = GameField.ArrayOfFigures[(int)summary.x, (int)summary.y].GetComponent<ChessLogic>();
+                targetCell = new Vector2(chosenTarget.x, chosenTarget.y);
+                TargetDistanced = GameField.ArrayOfFigures[(int)chosenTarget.x, (int)chosenTarget.y].GetComponent<ChessLogic>();
             }
             
 
@@ -384,7 +380,7 @@ public class ChessLogic : MonoBehaviour
             {
                 TossupTargets[i] = new Vector2(666, 666);
             }
-            int arrayOfTargets = 0;
+            int cellCount = 0;
             // Melee pieces look for a free landing cell in the 3×3 square around the target.
             // Ranged pieces use the 5×5 square.
             if (!Ranged)
@@ -394,16 +390,14 @@ public class ChessLogic : MonoBehaviour
 
                     for (int j = -1; j <= 1; j += 1)
                     {
-                        int valX = 0;
-                        int valY = 0;
-                        valX = Mathf.Clamp((int)(valiTarget.x + i), 0, 5);
-                        valY = Mathf.Clamp((int)(valiTarget.y + j), 0, 5);
+                        int cellX = Mathf.Clamp((int)(targetCell.x + i), 0, 5);
+                        int cellY = Mathf.Clamp((int)(targetCell.y + j), 0, 5);
                         // Only empty cells qualify. Clamping can add the same edge cell more than
                         // once, and the 25 slots are enough for the 5×5 case.
-                        if (GameField.ArrayOfFigures[(int)valX, (int)valY] == null)
+                        if (GameField.ArrayOfFigures[cellX, cellY] == null)
                         {
-                            TossupTargets[arrayOfTargets] = new Vector2(valX, valY);
-                            arrayOfTargets += 1;
+                            TossupTargets[cellCount] = new Vector2(cellX, cellY);
+                            cellCount += 1;
                         }
 
                     }
@@ -417,14 +411,12 @@ public class ChessLogic : MonoBehaviour
 
                     for (int j = -2; j <= 2; j += 1)
                     {
-                        int valX = 0;
-                        int valY = 0;
-                        valX = Mathf.Clamp((int)(valiTarget.x + i), 0, 5);
-                        valY = Mathf.Clamp((int)(valiTarget.y + j), 0, 5);
-                        if (GameField.ArrayOfFigures[(int)valX, (int)valY] == null)
+                        int cellX = Mathf.Clamp((int)(targetCell.x + i), 0, 5);
+                        int cellY = Mathf.Clamp((int)(targetCell.y + j), 0, 5);
+                        if (GameField.ArrayOfFigures[cellX, cellY] == null)
                         {
-                            TossupTargets[arrayOfTargets] = new Vector2(valX, valY);
-                            arrayOfTargets += 1;
+                            TossupTargets[cellCount] = new Vector2(cellX, cellY);
+                            cellCount += 1;
                         }
 
                     }
@@ -432,30 +424,30 @@ public class ChessLogic : MonoBehaviour
                 }
             }
 
-            int secondTarget = 666;
-            float disCounterr = 666;
+            int chosenCellIndex = 666;
+            float bestCellDistance = 666;
 
             
 
             for (int i = 0; i < 25; i += 1)
             {
-                if (Vector2.Distance(this.Coordinates, TossupTargets[i]) < disCounterr)
+                if (Vector2.Distance(this.Coordinates, TossupTargets[i]) < bestCellDistance)
                 {
-                    disCounterr = Vector2.Distance(this.Coordinates, TossupTargets[i]);
-                    secondTarget = i;
+                    bestCellDistance = Vector2.Distance(this.Coordinates, TossupTargets[i]);
+                    chosenCellIndex = i;
                 }
             }
             // Any real cell is at most about 7.1 away, while a 666 filler is over 900 away. Under
             // 100 therefore means a free cell was found. Otherwise the search retries while
             // excluding this target.
-            if (disCounterr < 100f)
+            if (bestCellDistance < 100f)
             {
-                JumpTarget = TossupTargets[secondTarget];
+                JumpTarget = TossupTargets[chosenCellIndex];
 
             }
             else
             {
-                TryAgain(valiTarget);
+                TryAgain(targetCell);
             }
         }
 
@@ -467,10 +459,10 @@ public class ChessLogic : MonoBehaviour
     /// </summary>
     public void DeterminateAssasinTarget()
     {
-        Vector2 valiTarget = new Vector2(Coordinates.x, Coordinates.y);
+        Vector2 targetCell = new Vector2(Coordinates.x, Coordinates.y);
         Vector2[] TargetList = new Vector2[10];
         int arraySize = 0;
-        Vector2 summary = new Vector2(0, 0);
+        Vector2 chosenTarget = new Vector2(0, 0);
         for (int i = 0; i < 10; i += 1)
         {
             TargetList[i] = new Vector2(Coordinates.x, Coordinates.y);
@@ -506,29 +498,29 @@ public class ChessLogic : MonoBehaviour
         }
 
 
-        int distanceDeterminator = 0;
+        int chosenIndex = 0;
         // Starting at 0 means a piece at distance 0 is never chosen. With no opponents, index 0 is
         // used, and it holds this piece's own position.
-        float disCounter = 0;
+        float bestDistance = 0;
         for (int i = 0; i < 10; i += 1)
         {
-            if (Vector2.Distance(this.Coordinates, TargetList[i]) > disCounter)
+            if (Vector2.Distance(this.Coordinates, TargetList[i]) > bestDistance)
             {
-                disCounter = Vector2.Distance(this.Coordinates, TargetList[i]);
-                distanceDeterminator = i;
+                bestDistance = Vector2.Distance(this.Coordinates, TargetList[i]);
+                chosenIndex = i;
             }
         }
-        summary = TargetList[distanceDeterminator];
+        chosenTarget = TargetList[chosenIndex];
 
 
 
         // Own coordinates are never 666, so this branch always runs for an Assasin.
-        if (summary.x != 666)
+        if (chosenTarget.x != 666)
         {
-            if (GameField.ArrayOfFigures[(int)summary.x, (int)summary.y] != null)
+            if (GameField.ArrayOfFigures[(int)chosenTarget.x, (int)chosenTarget.y] != null)
             {
-                valiTarget = new Vector2((int)summary.x, (int)summary.y);
-                TargetDistanced = GameField.ArrayOfFigures[(int)summary.x, (int)summary.y].GetComponent<ChessLogic>();
+                targetCell = new Vector2(chosenTarget.x, chosenTarget.y);
+                TargetDistanced = GameField.ArrayOfFigures[(int)chosenTarget.x, (int)chosenTarget.y].GetComponent<ChessLogic>();
             }
 
 
@@ -537,7 +529,7 @@ public class ChessLogic : MonoBehaviour
             {
                 TossupTargets[i] = new Vector2(Coordinates.x, Coordinates.y);
             }
-            int arrayOfTargets = 0;
+            int cellCount = 0;
             if (!Ranged)
             {
                 for (int i = -1; i <= 1; i += 1)
@@ -545,14 +537,12 @@ public class ChessLogic : MonoBehaviour
 
                     for (int j = -1; j <= 1; j += 1)
                     {
-                        int valX = 0;
-                        int valY = 0;
-                        valX = Mathf.Clamp((int)(valiTarget.x + i), 0, 5);
-                        valY = Mathf.Clamp((int)(valiTarget.y + j), 0, 5);
-                        if (GameField.ArrayOfFigures[(int)valX, (int)valY] == null)
+                        int cellX = Mathf.Clamp((int)(targetCell.x + i), 0, 5);
+                        int cellY = Mathf.Clamp((int)(targetCell.y + j), 0, 5);
+                        if (GameField.ArrayOfFigures[cellX, cellY] == null)
                         {
-                            TossupTargets[arrayOfTargets] = new Vector2(valX, valY);
-                            arrayOfTargets += 1;
+                            TossupTargets[cellCount] = new Vector2(cellX, cellY);
+                            cellCount += 1;
                         }
 
                     }
@@ -566,14 +556,12 @@ public class ChessLogic : MonoBehaviour
 
                     for (int j = -2; j <= 2; j += 1)
                     {
-                        int valX = 0;
-                        int valY = 0;
-                        valX = Mathf.Clamp((int)(valiTarget.x + i), 0, 5);
-                        valY = Mathf.Clamp((int)(valiTarget.y + j), 0, 5);
-                        if (GameField.ArrayOfFigures[(int)valX, (int)valY] == null)
+                        int cellX = Mathf.Clamp((int)(targetCell.x + i), 0, 5);
+                        int cellY = Mathf.Clamp((int)(targetCell.y + j), 0, 5);
+                        if (GameField.ArrayOfFigures[cellX, cellY] == null)
                         {
-                            TossupTargets[arrayOfTargets] = new Vector2(valX, valY);
-                            arrayOfTargets += 1;
+                            TossupTargets[cellCount] = new Vector2(cellX, cellY);
+                            cellCount += 1;
                         }
 
                     }
@@ -581,24 +569,24 @@ public class ChessLogic : MonoBehaviour
                 }
             }
 
-            int secondTarget = 666;
-            float disCounterr = 0;
+            int chosenCellIndex = 666;
+            float bestCellDistance = 0;
 
             
 
             for (int i = 0; i < 25; i += 1)
             {
-                if (Vector2.Distance(this.Coordinates, TossupTargets[i]) > disCounterr)
+                if (Vector2.Distance(this.Coordinates, TossupTargets[i]) > bestCellDistance)
                 {
-                    disCounterr = Vector2.Distance(this.Coordinates, TossupTargets[i]);
-                    secondTarget = i;
+                    bestCellDistance = Vector2.Distance(this.Coordinates, TossupTargets[i]);
+                    chosenCellIndex = i;
                 }
             }
-            // secondTarget stays 666 only when every candidate is at distance 0. JumpTarget then
+            // chosenCellIndex stays 666 only when every candidate is at distance 0. JumpTarget then
             // becomes 666, so PerformMove does nothing.
-            if (disCounterr < 100f && secondTarget != 666)
+            if (bestCellDistance < 100f && chosenCellIndex != 666)
             {
-                JumpTarget = TossupTargets[secondTarget];
+                JumpTarget = TossupTargets[chosenCellIndex];
 
             }
             else
@@ -613,10 +601,10 @@ public class ChessLogic : MonoBehaviour
     /// </summary>
     public void TryAgain(Vector2 Exception)
     {
-        Vector2 valiTarget = new Vector2(666, 666);
+        Vector2 targetCell = new Vector2(666, 666);
         Vector2[] TargetList = new Vector2[10];
         int arraySize = 0;
-        Vector2 summary = new Vector2(0, 0);
+        Vector2 chosenTarget = new Vector2(0, 0);
         for (int i = 0; i < 10; i += 1)
         {
             TargetList[i] = new Vector2(666, 666);
@@ -652,25 +640,25 @@ public class ChessLogic : MonoBehaviour
         }
 
 
-        int distanceDeterminator = 0;
-        float disCounter = 666;
+        int chosenIndex = 0;
+        float bestDistance = 666;
         for (int i = 0; i < 10; i += 1)
         {
             // When every entry is excluded or empty, index 0 is kept even if it equals Exception.
-            if (Vector2.Distance(this.Coordinates, TargetList[i]) < disCounter && TargetList[i]!=Exception)
+            if (Vector2.Distance(this.Coordinates, TargetList[i]) < bestDistance && TargetList[i]!=Exception)
             {
-                disCounter = Vector2.Distance(this.Coordinates, TargetList[i]);
-                distanceDeterminator = i;
+                bestDistance = Vector2.Distance(this.Coordinates, TargetList[i]);
+                chosenIndex = i;
             }
         }
-        summary = TargetList[distanceDeterminator];
+        chosenTarget = TargetList[chosenIndex];
 
-        if (summary.x != 666)
+        if (chosenTarget.x != 666)
         {
-            if (GameField.ArrayOfFigures[(int)summary.x, (int)summary.y] != null)
+            if (GameField.ArrayOfFigures[(int)chosenTarget.x, (int)chosenTarget.y] != null)
             {
-                valiTarget = new Vector2((int)summary.x, (int)summary.y);
-                TargetDistanced = GameField.ArrayOfFigures[(int)summary.x, (int)summary.y].GetComponent<ChessLogic>();
+                targetCell = new Vector2(chosenTarget.x, chosenTarget.y);
+                TargetDistanced = GameField.ArrayOfFigures[(int)chosenTarget.x, (int)chosenTarget.y].GetComponent<ChessLogic>();
             }
 
 
@@ -679,7 +667,7 @@ public class ChessLogic : MonoBehaviour
             {
                 TossupTargets[i] = new Vector2(666, 666);
             }
-            int arrayOfTargets = 0;
+            int cellCount = 0;
             if (!Ranged)
             {
                 for (int i = -1; i <= 1; i += 1)
@@ -687,14 +675,12 @@ public class ChessLogic : MonoBehaviour
 
                     for (int j = -1; j <= 1; j += 1)
                     {
-                        int valX = 0;
-                        int valY = 0;
-                        valX = Mathf.Clamp((int)(valiTarget.x + i), 0, 5);
-                        valY = Mathf.Clamp((int)(valiTarget.y + j), 0, 5);
-                        if (GameField.ArrayOfFigures[(int)valX, (int)valY] == null)
+                        int cellX = Mathf.Clamp((int)(targetCell.x + i), 0, 5);
+                        int cellY = Mathf.Clamp((int)(targetCell.y + j), 0, 5);
+                        if (GameField.ArrayOfFigures[cellX, cellY] == null)
                         {
-                            TossupTargets[arrayOfTargets] = new Vector2(valX, valY);
-                            arrayOfTargets += 1;
+                            TossupTargets[cellCount] = new Vector2(cellX, cellY);
+                            cellCount += 1;
                         }
 
                     }
@@ -708,14 +694,12 @@ public class ChessLogic : MonoBehaviour
 
                     for (int j = -2; j <= 2; j += 1)
                     {
-                        int valX = 0;
-                        int valY = 0;
-                        valX = Mathf.Clamp((int)(valiTarget.x + i), 0, 5);
-                        valY = Mathf.Clamp((int)(valiTarget.y + j), 0, 5);
-                        if (GameField.ArrayOfFigures[(int)valX, (int)valY] == null)
+                        int cellX = Mathf.Clamp((int)(targetCell.x + i), 0, 5);
+                        int cellY = Mathf.Clamp((int)(targetCell.y + j), 0, 5);
+                        if (GameField.ArrayOfFigures[cellX, cellY] == null)
                         {
-                            TossupTargets[arrayOfTargets] = new Vector2(valX, valY);
-                            arrayOfTargets += 1;
+                            TossupTargets[cellCount] = new Vector2(cellX, cellY);
+                            cellCount += 1;
                         }
 
                     }
@@ -723,22 +707,22 @@ public class ChessLogic : MonoBehaviour
                 }
             }
 
-            int secondTarget = 666;
-            float disCounterr = 666;
+            int chosenCellIndex = 666;
+            float bestCellDistance = 666;
 
             
 
             for (int i = 0; i < 25; i += 1)
             {
-                if (Vector2.Distance(this.Coordinates, TossupTargets[i]) < disCounterr)
+                if (Vector2.Distance(this.Coordinates, TossupTargets[i]) < bestCellDistance)
                 {
-                    disCounterr = Vector2.Distance(this.Coordinates, TossupTargets[i]);
-                    secondTarget = i;
+                    bestCellDistance = Vector2.Distance(this.Coordinates, TossupTargets[i]);
+                    chosenCellIndex = i;
                 }
             }
-            if (disCounterr < 100f)
+            if (bestCellDistance < 100f)
             {
-                JumpTarget = TossupTargets[secondTarget];
+                JumpTarget = TossupTargets[chosenCellIndex];
 
             }
             else
@@ -773,7 +757,7 @@ public class ChessLogic : MonoBehaviour
             LaunchedProjectile.GetComponent<ChessProjectile>().FlyAndDamage(damageToDeal, Target, crit);
             // The heal is not capped here. Hp can stay above MaxHp until the next regeneration
             // tick.
-            Hp += Mathf.FloorToInt(Lifesteal * (float)damageToDeal);
+            Hp += Mathf.FloorToInt(Lifesteal * damageToDeal);
         }
         else
         {
@@ -791,17 +775,17 @@ public class ChessLogic : MonoBehaviour
         {
             if (JumpTarget.x != 666)
             {
-                Vector3 CaracheveDistance = FieldDat.Grids[(int)JumpTarget.x, (int)JumpTarget.y].position - this.transform.position;
+                Vector3 JumpDistance = FieldDat.Grids[(int)JumpTarget.x, (int)JumpTarget.y].position - this.transform.position;
                 if (Class != "Assasin")
                 {
                     // Two blendable tweens run together. One does the horizontal travel, and the
                     // other does a 0.3 rise and return that lasts as long as the travel.
-                    transform.DOBlendableMoveBy(CaracheveDistance, 0.5f);
+                    transform.DOBlendableMoveBy(JumpDistance, 0.5f);
                     transform.DOBlendableMoveBy(new Vector3(0, 0.3f, 0), 0.25f).SetLoops(2, LoopType.Yoyo);
                 }
                 else
                 {
-                    transform.DOBlendableMoveBy(CaracheveDistance, 0.8f);
+                    transform.DOBlendableMoveBy(JumpDistance, 0.8f);
                     transform.DOBlendableMoveBy(new Vector3(0, 0.3f, 0), 0.4f).SetLoops(2, LoopType.Yoyo);
                 }
                 // The old cell is cleared before the new one is set. Coordinates must be updated
@@ -819,7 +803,7 @@ public class ChessLogic : MonoBehaviour
                     GameField.RoundFriends[(int)JumpTarget.x, (int)JumpTarget.y] = true;
                 }
 
-                Coordinates = new Vector2((int)JumpTarget.x, (int)JumpTarget.y);
+                Coordinates = new Vector2(JumpTarget.x, JumpTarget.y);
             }
         } 
     }
@@ -834,11 +818,11 @@ public class ChessLogic : MonoBehaviour
         {
             // For example, 100 damage against PhysResist 22 gives 78. PhysResist above 100 would
             // make this negative and heal the piece.
-            int damageToTake = (int)((float)_Damage * (((float)100 - (float)PhysResist) / 100));
+            int damageToTake = (int)(_Damage * ((100 - PhysResist) / 100));
             if(CheckIfBlocked() == false)
             {
                 // Integer division happens first, so 79 becomes 39.
-                damageToTake = Mathf.FloorToInt((float)(damageToTake / 2));
+                damageToTake = Mathf.FloorToInt(damageToTake / 2);
             }
             MyHp.HpHit(damageToTake);
             Hp = Hp - damageToTake;
@@ -1007,15 +991,15 @@ public class ChessLogic : MonoBehaviour
         {
             // This is a share of Base_Damage, for example 15% of 40 gives 6. It applies to every
             // race and class.
-            DamagePercentageBonus = Mathf.FloorToInt((float)Base_Damage * 0.15f);
+            DamagePercentageBonus = Mathf.FloorToInt(Base_Damage * 0.15f);
         }
         if (BeastBonus2 == true)
         {
-            DamagePercentageBonus = Mathf.FloorToInt((float)Base_Damage * 0.30f);
+            DamagePercentageBonus = Mathf.FloorToInt(Base_Damage * 0.30f);
         }
         if (BeastBonus3 == true)
         {
-            DamagePercentageBonus = Mathf.FloorToInt((float)Base_Damage * 0.45f);
+            DamagePercentageBonus = Mathf.FloorToInt(Base_Damage * 0.45f);
         }
 
         ////////////
