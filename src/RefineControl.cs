@@ -102,12 +102,12 @@ public class RefineControl : MonoBehaviour
         }
 
         // Integer division: two wood per iron, so 5 wood burned gives 2 yields.
-        int YieldsToGain = (int)Mathf.Floor(WoodConsumed/WoodsForResFurnance);
+        int YieldsToGain = WoodConsumed/WoodsForResFurnance;
         int YieldsCounter = 0;
 
         for (int i =0;i<YieldsToGain;i++)
         {
-            int jv = 0;
+            int EmptiedSlots = 0;
             for (int k=0;k<3;k++)
             {
                 string CheckInput = AllSlots.AllSlotsItems[156+k].Description1;
@@ -155,13 +155,13 @@ public class RefineControl : MonoBehaviour
                     AllSlots.AllSlotsItems[156+k].Quantity=0;
                     AllSlots.CleanupEmptySlots();
                     FirstFuelFurnance = true;
-                    jv++;
+                    EmptiedSlots++;
                 }
                
             }
 
         // Stops only when all three slots emptied their ore during this same pass.
-        if (jv==3)
+        if (EmptiedSlots==3)
         break;
 
         }
@@ -172,11 +172,11 @@ public class RefineControl : MonoBehaviour
         
         // The campfire reuses the furnace fuel duration for its cycle length, matching
         // MoreCampfireFuel.
-        int FurnanceCycles = (int)Mathf.Floor(_ms/(FurnanceFuelOriginal*1000));
+        int CampfireCycles = (int)Mathf.Floor(_ms/(FurnanceFuelOriginal*1000));
 
         int WoodConsumed =0;
 
-        for (int i =0;i<FurnanceCycles;i++)
+        for (int i =0;i<CampfireCycles;i++)
         {
             if (AllSlots.AllSlotsItems[150].Quantity>0)
             {
@@ -195,13 +195,13 @@ public class RefineControl : MonoBehaviour
         }
 
         // One wood per cooked item, so yields equal wood burned.
-        int YieldsToGain = (int)Mathf.Floor(WoodConsumed/WoodsForResCooking);
+        int YieldsToGain = WoodConsumed/WoodsForResCooking;
 
         // Fish, mushrooms and berries are processed in three separate passes, each with the full
         // yield budget from the same wood.
         for (int g=0;g<YieldsToGain;g++)
         {
-            int jv = 0;
+            int EmptiedSlots = 0;
 
             for (int m=0;m<3;m++)
             {
@@ -239,12 +239,12 @@ public class RefineControl : MonoBehaviour
                     AllSlots.AllSlotsItems[151+m].Quantity=0;
                     AllSlots.CleanupEmptySlots();
                     FirstFuelCampfire = true;
-                    jv++;
+                    EmptiedSlots++;
                 }
 
             }
 
-            if (jv==3)
+            if (EmptiedSlots==3)
             break;
 
 
@@ -252,10 +252,10 @@ public class RefineControl : MonoBehaviour
 
         // The mushroom pass takes 2 per soup, so its yield count is a ceiling on batches, not used
         // wood.
-        YieldsToGain = (int)Mathf.Floor(WoodConsumed/WoodsForResCooking);
+        YieldsToGain = WoodConsumed/WoodsForResCooking;
         for (int g=0;g<YieldsToGain;g++)
         {
-            int jv = 0;
+            int EmptiedSlots = 0;
 
             for (int m=0;m<3;m++)
             {
@@ -293,21 +293,21 @@ public class RefineControl : MonoBehaviour
                     AllSlots.AllSlotsItems[151+m].Quantity=0;
                     AllSlots.CleanupEmptySlots();
                     FirstFuelCampfire = true;
-                    jv++;
+                    EmptiedSlots++;
                 }
 
             }
 
-            if (jv==3)
+            if (EmptiedSlots==3)
             break;
         }
 
-        YieldsToGain = (int)Mathf.Floor(WoodConsumed/WoodsForResCooking);
+        YieldsToGain = WoodConsumed/WoodsForResCooking;
 
          
         for (int g=0;g<YieldsToGain;g++)
         {
-            int jv = 0;
+            int EmptiedSlots = 0;
 
 
 
@@ -348,12 +348,12 @@ public class RefineControl : MonoBehaviour
                     AllSlots.AllSlotsItems[151+m].Quantity=0;
                     AllSlots.CleanupEmptySlots();
                     FirstFuelCampfire = true;
-                    jv++;
+                    EmptiedSlots++;
                 }
 
             }
 
-            if (jv==3)
+            if (EmptiedSlots==3)
             break;
         }
 
