@@ -22,12 +22,11 @@ StartScale = transform.localScale.x;
         // The ad-charge reset is only evaluated when at least one charge has been used; a count of
         // zero needs no reset.
         if (PlayerPrefs.GetInt ("AdCharges") > 0) {
-            System.DateTime dateTimeTest = System.DateTime.Now;
             string LastDay = "";
 
             if (PlayerPrefs.GetString ("LastEnergyTime") != "") {
                 LastDay = PlayerPrefs.GetString ("LastEnergyTime");
-                System.TimeSpan TimePassed = dateTimeTest - System.Convert.ToDateTime (LastDay);
+                System.TimeSpan TimePassed = System.DateTime.Now - System.Convert.ToDateTime (LastDay);
 
                 // Reset window is 23 hours of elapsed time, not a calendar day, so a player
                 // logging in at the same hour each day always qualifies.
@@ -57,12 +56,11 @@ StartScale = transform.localScale.x;
 
 
         {
-            System.DateTime dateTimeTest = System.DateTime.Now;
             string LastDay = "";
 
             if (PlayerPrefs.GetString ("LastLoginTime") != "") {
                 LastDay = PlayerPrefs.GetString ("LastLoginTime");
-                System.TimeSpan TimePassed = dateTimeTest - System.Convert.ToDateTime (LastDay);
+                System.TimeSpan TimePassed = System.DateTime.Now - System.Convert.ToDateTime (LastDay);
 
                 // After 23 hours the allowance is refilled to 10, overwriting any remainder rather
                 // than adding to it.

@@ -30,8 +30,8 @@ public class MoveHelperBoss : MonoBehaviour
     {
         // Each boss gets a uniform scale of 80% to 100% of its x scale; e.g. x of 2 gives 1.6 to
         // 2.
-        float BS = transform.localScale.x * Random.Range(0.8f, 1f);
-        transform.localScale = new Vector3(BS, BS, BS);
+        float BossScale = transform.localScale.x * Random.Range(0.8f, 1f);
+        transform.localScale = new Vector3(BossScale, BossScale, BossScale);
         m_Animator = GetComponent<Animator>();
         m_Agent = GetComponent<UnityEngine.AI.NavMeshAgent>();
         // The agent only plans movement; OnAnimatorMove copies its nextPosition onto the

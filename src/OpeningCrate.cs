@@ -23,8 +23,7 @@ public class OpeningCrate : MonoBehaviour
     {
         Img = GetComponent<Image>();
         // A copy of the material, so the shader floats set here affect only this bar.
-        Material mat = new Material(Img.material);
-        Img.material = mat;
+        Img.material = new Material(Img.material);
         Img.material.SetFloat("_Prograess", prograess);
         Img.material.SetFloat("_Prograess2", prograess2);
         Img.material.SetFloat("_Alpha", AlphaMultyplier);
@@ -37,12 +36,12 @@ public class OpeningCrate : MonoBehaviour
         {
             // The world offset is applied before projecting, then the screen point is turned into
             // canvas-local coordinates.
-            Vector2 ViewportPosition = Camera.main.WorldToScreenPoint(new Vector3(Target.position.x, Target.position.y + deltaY, Target.position.z + deltaZ));
-            Vector2 WorldObject_ScreenPosition;
+            Vector2 ScreenPosition = Camera.main.WorldToScreenPoint(new Vector3(Target.position.x, Target.position.y + deltaY, Target.position.z + deltaZ));
+            Vector2 CanvasPosition;
             RectTransformUtility.ScreenPointToLocalPointInRectangle(canvas,
-            ViewportPosition, Camera.main,
-            out WorldObject_ScreenPosition);
-            GetComponent<RectTransform>().localPosition = new Vector3(WorldObject_ScreenPosition.x, WorldObject_ScreenPosition.y, 0);
+            ScreenPosition, Camera.main,
+            out CanvasPosition);
+            GetComponent<RectTransform>().localPosition = new Vector3(CanvasPosition.x, CanvasPosition.y, 0);
 
         }
         else

@@ -3,13 +3,13 @@ using UnityEngine;
 public class PointerScript : MonoBehaviour
 {
     public GameObject Hero;
-    RectTransform imgComp;
+    RectTransform ArrowRect;
 
 
     // Use this for initialization
     void Start()
     {
-        imgComp = GetComponent<RectTransform>();
+        ArrowRect = GetComponent<RectTransform>();
     }
 
     // Update is called once per frame
@@ -17,6 +17,6 @@ public class PointerScript : MonoBehaviour
     {
         // Negated because positive UI z turns counterclockwise, while positive yaw turns clockwise
         // seen from above.
-        imgComp.rotation = Quaternion.Euler(new Vector3(0, 0, -Hero.transform.eulerAngles.y));
+        ArrowRect.rotation = Quaternion.Euler(new Vector3(0, 0, -Hero.transform.eulerAngles.y));
     }
 }

@@ -9,7 +9,7 @@ public class RelicUpgrade : MonoBehaviour
     public AllSlotsData AllSlots;
 
     public AbilitiesController AbilitiesCtrl;
-    int SuccessUpgradeValue = 100; //100%
+    int EssenceForUpgrade = 100;
     int RelicUpgradeSlotIndex = 221;
 
     // Start is called before the first frame update
@@ -42,7 +42,7 @@ public class RelicUpgrade : MonoBehaviour
                 EssenceCount+= AllSlots.AllSlotsItems[i].Quantity;
             }
         }
-        if (EssenceCount>=SuccessUpgradeValue)
+        if (EssenceCount>=EssenceForUpgrade)
         {
              Success= true;
             // All essence stacks are cleared, then any surplus is written back as one stack; 130
@@ -62,12 +62,12 @@ public class RelicUpgrade : MonoBehaviour
             if (AllSlots.AllSlotsItems[i].Type=="Empty")
             {
                 // No surplus stack is created when exactly 100 was held.
-                if (EssenceCount-SuccessUpgradeValue<=0)
+                if (EssenceCount-EssenceForUpgrade<=0)
                 break;
                 AllSlots.AllSlotsItems[i].Type = "Essence";
                 AllSlots.AllSlotsItems[i].Description1 = "Magic Essence";
                 AllSlots.AllSlotsItems[i].Description2 = "No effects";
-                AllSlots.AllSlotsItems[i].Quantity = EssenceCount-SuccessUpgradeValue;
+                AllSlots.AllSlotsItems[i].Quantity = EssenceCount-EssenceForUpgrade;
                 break;
 
             }
