@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 2-7: the auto-chess board.
+// The auto-chess board.
 public class ChessTests : EngineTest
 {
     // The chess scene as it would hold its objects: camera, canvas, 6x6 grid, the board object with

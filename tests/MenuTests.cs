@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
 
-// Job 1: the rewarded-ad button of the sweets menu.
+// The rewarded-ad button of the sweets menu.
 public class MenuTests : EngineTest
 {
     // The menu scene on a fresh engine with the given saved state; the first frame runs Start.
